@@ -5,7 +5,7 @@ using dravalio.schoolmaster.save_2st;
 File.Delete("sm_md.mdb");
 File.Delete("year_table.mdb");
 exec("sm_md.mdb", File.ReadAllText("../src/sm_md.sql"));
-exec("sm_md.mdb", "insert into basesmmd values ('4', ?, ?)", "0315", 12);
+exec("sm_md.mdb", "insert into basesmmd values (?, ?, ?)", "4", "0315", 12);
 exec("sm_md.mdb", "insert into sm_md values (?, ?, ?, ?), (?, ?, ?, ?)", 12, "0315", "3", "일", 13, "0316", "4", "월");
 exec("year_table.mdb", File.ReadAllText("../src/year_table.sql"));
 exec("year_table.mdb", "insert into casear values (?, ?)", "0315", "2026.3");
