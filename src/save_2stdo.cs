@@ -21,13 +21,13 @@ namespace dravalio.schoolmaster.save_2st
 
             /*  ********************** ﻿에이스 db  열기 *******************************    */
 
-            OleDbConnection connection = new OleDbConnection(databaseFileName2);
+            using OleDbConnection connection = new OleDbConnection(databaseFileName2);
             connection.Open();
 
 
             /*  ********************** 기준일을 찾아 학년도와 주차  ******************    */
 
-            OleDbConnection connection2 = new OleDbConnection(databaseFileName);  //'****밧드 db  열기
+            using OleDbConnection connection2 = new OleDbConnection(databaseFileName);  //'****밧드 db  열기
             connection2.Open();
 
             OleDbCommand cmd2 = new OleDbCommand("Select basemd, baseno From basesmmd Where abase = '4' ", connection2);
@@ -67,9 +67,10 @@ namespace dravalio.schoolmaster.save_2st
                     OleDbCommand cmd3 = new OleDbCommand("Select atweek From sm_md Where mdno = ? ", connection2);  //'=== 사용자 md 에서 기준요일 찾기
                     cmd3.Parameters.AddWithValue("@mdno", baseno);
                     OleDbDataReader lrr3 = cmd3.ExecuteReader();
-                    lrr3.Read();
-
-                    atw = lrr3[0].ToString();
+                    if (lrr3.Read())
+                    {
+                        atw = lrr3[0].ToString();
+                    }
                     lrr3.Close();
 
                     int nows = int.Parse(atw) - 1;

@@ -8,7 +8,7 @@ using Microsoft.Data.Sqlite;
 
 namespace System.Data.OleDb
 {
-    public class OleDbConnection
+    public class OleDbConnection : IDisposable
     {
         internal SqliteConnection sqlite;
 
@@ -22,6 +22,8 @@ namespace System.Data.OleDb
         public void Open() => sqlite.Open();
 
         public void Close() => sqlite.Close();
+
+        public void Dispose() => sqlite.Dispose();
     }
 
     public class OleDbParameterCollection
