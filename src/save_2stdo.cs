@@ -19,7 +19,7 @@ namespace dravalio.schoolmaster.save_2st
             string atweek2 = "0";
 
 
-            /*  ********************** ﻿에이스 db  열기 *******************************    */
+            /*  ********************** 에이스 db  열기 *******************************    */
 
             using OleDbConnection connection = new OleDbConnection(databaseFileName2);
             connection.Open();
